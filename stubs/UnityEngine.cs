@@ -87,8 +87,8 @@ namespace UnityEngine {
 
 		// 60 degree vertical field of view.
 		public Vector3 ScreenToWorldPoint(Vector3 p) {
-			float half = p.z * (float)System.Math.Tan(System.Math.PI / 6) / (height / 2);
-			return transform.position + new Vector3((p.x - width / 2) * half, (p.y - height / 2) * half, p.z);
+			float perPixel = p.z * (float)System.Math.Tan(System.Math.PI / 6) / (height / 2);
+			return transform.position + new Vector3((p.x - width / 2) * perPixel, (p.y - height / 2) * perPixel, p.z);
 		}
 	}
 
