@@ -41,7 +41,8 @@ public static class Play {
 			Input.fire1 = words[0] == "fire";
 			if (Input.fire1)
 				Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
-			for (int i = 0; i < Math.Max(1, Math.Round(float.Parse(words[^1]) * 60)); i++) {
+			var frames = Math.Max(1, Math.Round(float.Parse(words[^1]) * 60));
+			for (int i = 0; i < frames; i++) {
 				Application.loadedLevelName = null;
 				Engine.Step(1f / 60);
 				if (Application.loadedLevelName == "Level")
