@@ -17,7 +17,7 @@ public class PlaneScript : MonoBehaviour {
 	/// </summary>
 	void OnCollisionStay(Collision other){
 		if(other.gameObject.tag == "Rocket"){
-			GameObject exp = Instantiate(explosion,other.transform.position,other.transform.rotation)as GameObject;
+			Instantiate(explosion,other.transform.position,other.transform.rotation);
 			Destroy(other.gameObject);
 			rigidbody.useGravity = true;
 			// Earlier hits score more: shot at 20 s alive with difficulty 1 gives 80; past 100 s
@@ -25,7 +25,7 @@ public class PlaneScript : MonoBehaviour {
 			gameHandler.score += (100-timeAlive)*difficulty;
 		}
 		if(other.gameObject.tag == "Enemy"){
-			GameObject exp = Instantiate(explosion,other.transform.position,other.transform.rotation)as GameObject;
+			Instantiate(explosion,other.transform.position,other.transform.rotation);
 			rigidbody.useGravity = true;
 		}
 	}
