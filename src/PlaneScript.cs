@@ -38,8 +38,7 @@ public class PlaneScript : MonoBehaviour {
 	void Update () {
 		transform.position += new Vector3(-Time.deltaTime*speed,0,0);
 		timeAlive += Time.deltaTime;
-		Vector3 plPos = transform.position;
-		if(plPos.y <= -10){//hit the ocean
+		if(transform.position.y <= -10){//hit the ocean
 			// A downed plane reaching the water adds a flat 50 times difficulty on top.
 			gameHandler.score += 50*difficulty;
 			Instantiate(waterExplosion,transform.position, Quaternion.identity);
